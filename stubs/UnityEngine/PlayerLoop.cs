@@ -34,6 +34,7 @@ namespace UnityEngine
             Time.time = 0;
             Time.timeScale = 1;
             Application.quitting = false;
+            SceneManager.pending = -1;
             SceneManager.builders = scenes;
             Load(index);
         }
@@ -98,14 +99,18 @@ namespace UnityEngine
                 foreach (BoxCollider box in boxes.Where(b => b.gameObject != body.gameObject))
                 {
                     if (!box.gameObject.activeInHierarchy || !box.Contains(body.transform.position))
-                        inside.Remove((body, box));
-                    else if (!inside.Add((body, box))) { }
-                    else if (box.isTrigger) SendAll(box.gameObject, "OnTriggerEnter", body.GetComponent<Collider>());
-                    else
                     {
-                        SendAll(body.gameObject, "OnCollisionEnter", new Collision());
-                        SendAll(box.gameObject, "OnCollisionEnter", new Collision());
+                        inside.Remove((body, box));
+                        continue;
                     }
+                    if (!inside.Add((body, box))) continue;
+                    if (box.isTrigger)
+                    {
+                        SendAll(box.gameObject, "OnTriggerEnter", body.GetComponent<Collider>());
+                        continue;
+                    }
+                    SendAll(body.gameObject, "OnCollisionEnter", new Collision());
+                    SendAll(box.gameObject, "OnCollisionEnter", new Collision());
                 }
             }
         }
