@@ -57,14 +57,20 @@ public static class Program
         }
     }
 
+    // The object at a path of names, such as usa/1: a root found by name, then children.
+    public static GameObject Find(string path)
+    {
+        Transform found = GameObject.Find(path.Split('/')[0])?.transform;
+        foreach (string child in path.Split('/').Skip(1)) found = found?.FindChild(child);
+        return found?.gameObject;
+    }
+
     static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
 
     // A tap on a UI button wired to the method; a button that is not interactable takes no tap.
     static void Tap(string[] words)
     {
-        string[] path = words[0].Split('/');
-        Transform target = GameObject.Find(path[0])?.transform;
-        foreach (string child in path.Skip(1)) target = target?.FindChild(child);
+        Transform target = Find(words[0])?.transform;
         Button button = target?.GetComponent<Button>();
         if (target == null || !target.gameObject.activeInHierarchy || words.Length < 2)
             Console.WriteLine("no active " + words[0] + " to tap");

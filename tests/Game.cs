@@ -36,12 +36,7 @@ public abstract class Game : IDisposable
 
     protected static T Find<T>(string path) => Object(path).GetComponent<T>();
 
-    protected static GameObject Object(string path)
-    {
-        Transform found = GameObject.Find(path.Split('/')[0])?.transform;
-        foreach (string child in path.Split('/')[1..]) found = found?.FindChild(child);
-        return found?.gameObject;
-    }
+    protected static GameObject Object(string path) => Program.Find(path);
 
     protected static bool Shown(string path) => Object(path) is GameObject g && g.activeInHierarchy;
 
