@@ -208,6 +208,7 @@ public class GamePlayManager : MonoBehaviour
         checkpointText.text = "Points  " + currentCheckPoint.ToString() + "/9";
         if (isItLast)
         {
+            newTime = Time.time - gamePlayTime;
             isGamePlay = false;
             // The 2-second Invoke still runs while timeScale is 1; gameOver then sets it to 0.
             Invoke("gameOver", 2);
@@ -260,6 +261,8 @@ public class GamePlayManager : MonoBehaviour
 
         if (isLastC)
         {
+            // LateUpdate stops with isGamePlay, so the final time is taken here, with this bonus.
+            newTime = Time.time - gamePlayTime;
             isGamePlay = false;
             Invoke("gameOver", 2);
             previewCam.SetActive(true);
@@ -280,9 +283,10 @@ public class GamePlayManager : MonoBehaviour
     {
         isGamePlay = false;
 
-        // Both rewards below add to this one read; if both the fail branch and the slow-time
-        // branch run, the second write replaces the first, so 500 is paid only once.
+        // Both rewards below add to these reads; if both the fail branch and the slow-time
+        // branch run, the second write replaces the first, so 500 and 50 XP are paid only once.
         int cashInWallet = PlayerPrefs.GetInt("PlayerCash");
+        int xpInWallet = PlayerPrefs.GetInt("PlayerXP");
         print("Player has: " + cashInWallet.ToString());
         // Freezes gameplay behind the result screen; Restart, NextButtonGameOver and backToMenu
         // set it back to 1.
@@ -306,7 +310,7 @@ public class GamePlayManager : MonoBehaviour
 
             XPRewarded.text = currentLevelDetails.XPAward.ToString();
 
-            PlayerPrefs.SetInt("PlayerXP", (PlayerPrefs.GetInt("PlayerXP") + currentLevelDetails.XPAward));
+            PlayerPrefs.SetInt("PlayerXP", (xpInWallet + currentLevelDetails.XPAward));
 
             // passingTime must hold three ascending limits for first, second and third place.
             if (newTime <= currentLevelDetails.passingTime[0])
@@ -364,7 +368,7 @@ public class GamePlayManager : MonoBehaviour
 
             XPRewarded.text = "50";
 
-            PlayerPrefs.SetInt("PlayerXP", PlayerPrefs.GetInt("PlayerXP") + 50);
+            PlayerPrefs.SetInt("PlayerXP", xpInWallet + 50);
 
             gameStatus.sprite = positionSprites[3];
             _soundmanager.playFailed();
@@ -382,7 +386,7 @@ public class GamePlayManager : MonoBehaviour
 
             XPRewarded.text = "50";
 
-            PlayerPrefs.SetInt("PlayerXP", PlayerPrefs.GetInt("PlayerXP") + 50);
+            PlayerPrefs.SetInt("PlayerXP", xpInWallet + 50);
 
             gameStatus.sprite = positionSprites[3];
             _soundmanager.playFailed();

@@ -107,6 +107,7 @@ public class FlightTests : Game
             (Sprite("GameOver/Result"), Text("GameOver/Cash"), Text("GameOver/XP"), Text("GameOver/Checkpoints")));
         Assert.Equal("You have to pass minimum 6 checkpoints.", Text("GameOver/FailMessage"));
         Assert.Equal((2000, 0f), (PlayerPrefs.GetInt("PlayerCash"), Time.timeScale));
+        Assert.Equal(18 + 9 * 4, PlayerPrefs.GetFloat("usa1best"), 0);
     }
 
     [Fact]
@@ -156,6 +157,7 @@ public class FlightTests : Game
         Assert.Equal(("first", "1000", "100", "Checkpoints 9/9"),
             (Sprite("GameOver/Result"), Text("GameOver/Cash"), Text("GameOver/XP"), Text("GameOver/Checkpoints")));
         Assert.True(Shown("GameOver/Next") && !Shown("GameOver/NewRecord"));
+        Assert.Equal(42 - 9 * 3, PlayerPrefs.GetFloat("usa1best"), 0);
         Assert.Equal((2500, 100, 1, 1), (PlayerPrefs.GetInt("PlayerCash"), PlayerPrefs.GetInt("PlayerXP"),
             PlayerPrefs.GetInt("usa1position"), PlayerPrefs.GetInt("usa2lockStatus")));
         Assert.Equal(0, Time.timeScale);
@@ -184,7 +186,7 @@ public class FlightTests : Game
         Fly("usa/" + level);
         Finish(passed, time);
         Assert.Equal((result, xp), (Sprite("GameOver/Result"), Text("GameOver/XP")));
-        Assert.Equal(cash, PlayerPrefs.GetInt("PlayerCash"));
+        Assert.Equal((cash, xp), (PlayerPrefs.GetInt("PlayerCash"), PlayerPrefs.GetInt("PlayerXP").ToString()));
         Assert.Equal(unlocked, Shown("GameOver/Next"));
         Assert.Equal(unlocked, PlayerPrefs.HasKey("usa" + (level + 1) + "lockStatus"));
         Assert.Equal(result == "failed" ? 0 : System.Array.IndexOf(Manager.positionSprites, Find<Image>("GameOver/Result").sprite) + 1,
