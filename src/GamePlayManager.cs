@@ -166,7 +166,7 @@ public class GamePlayManager : MonoBehaviour
         gamePlayTime = Time.time;
 
         // Instantiate player at starting point and with same rotation
-        player = Instantiate(planesPrefabs[playerSelectedFighter], parent.position, parent.transform.rotation) as GameObject;
+        player = Instantiate(planesPrefabs[playerSelectedFighter], parent.position, parent.rotation);
 
         mainCamera.GetComponent<FlightView>().Target = player;
 
@@ -462,7 +462,7 @@ public class GamePlayManager : MonoBehaviour
 
         if (GameObject.FindWithTag("DeadPlayer"))
         {
-            Destroy(GameObject.FindWithTag("DeadPlayer").gameObject);
+            Destroy(GameObject.FindWithTag("DeadPlayer"));
         }
     }
 

@@ -53,7 +53,7 @@ public class MainMenuManager : MonoBehaviour
 		// The Ads object is found by name and kept across scenes. The rename below is what stops a
 		// second copy from being made each time the menu loads.
 		if(!GameObject.Find("Ads")){
-			GameObject adsObject = (GameObject) Instantiate(AdsObject);
+			GameObject adsObject = Instantiate(AdsObject);
 			adsObject.name = "Ads";
 			DontDestroyOnLoad(adsObject);
 			_ads = adsObject.GetComponent<Ads>();
@@ -463,9 +463,9 @@ public class MainMenuManager : MonoBehaviour
 		setPlayerPlaneName (planeIndex);
 		print ("Selected Plane " + shopSelectedPlane.ToString ());
 		if (PlayerPrefs.GetInt ("PlanePurchaseStatus" + planeIndex.ToString (), 0) == 0) {
-			buySelectImage.text = string.Empty + buySelect [0];
+			buySelectImage.text = buySelect [0];
 		} else {
-			buySelectImage.text = string.Empty + buySelect [1];
+			buySelectImage.text = buySelect [1];
 		}
 	}
 	/// <summary>
@@ -495,7 +495,7 @@ public class MainMenuManager : MonoBehaviour
 						planesMainMenu[planeCount].SetActive(false);
 					}
 					 planesMainMenu[shopSelectedPlane].SetActive(true);
-					buySelectImage.text = string.Empty + buySelect[1];
+					buySelectImage.text = buySelect[1];
 					currentPlane = shopSelectedPlane;
 					planeShopLockImages[0].SetActive(false);
 					PlayerPrefs.SetInt("PlayerPlane",shopSelectedPlane);
@@ -528,7 +528,7 @@ public class MainMenuManager : MonoBehaviour
 					}
 					currentPlane = shopSelectedPlane;
 					planesMainMenu[shopSelectedPlane].SetActive(true);
-					buySelectImage.text = string.Empty +  buySelect[1];
+					buySelectImage.text = buySelect[1];
 					planeShopLockImages[1].SetActive(false);
 					PlayerPrefs.SetInt("PlayerPlane",shopSelectedPlane);
 				}
@@ -563,7 +563,7 @@ public class MainMenuManager : MonoBehaviour
 		{
 			planesMainMenu[a].SetActive(false);
 		}
-		buySelectImage.text = string.Empty + buySelect[1];
+		buySelectImage.text = buySelect[1];
 		planesMainMenu[currentPlane].SetActive(true);
 		setPlayerPlaneName (currentPlane);
 	}
