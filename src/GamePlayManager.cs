@@ -107,8 +107,8 @@ public class GamePlayManager : MonoBehaviour
             // "1:15:40".
             int seconds = (int)newTime - (minutes * 60);
 
-            float temp = newTime - ((int)newTime); // extract mill seconds
-            gamePlayTimeText.text = "Flight Time: " + minutes.ToString() + ":" + seconds.ToString() + ":" + (temp * 100).ToString("00");
+            float fraction = newTime - ((int)newTime); // fraction of a second
+            gamePlayTimeText.text = "Flight Time: " + minutes.ToString() + ":" + seconds.ToString() + ":" + (fraction * 100).ToString("00");
             speedText.text = "Speed \t " + ((player.GetComponent<Rigidbody>().velocity.magnitude * 10) + 170).ToString(".00");
 
             // Indexes checkpoints by currentCheckPoint, so once the counter reaches the array
@@ -161,12 +161,12 @@ public class GamePlayManager : MonoBehaviour
         int currentLevel = PlayerPrefs.GetInt("currentLevel", 0);
         // The saved currentLevel picks both the level object and its StartPoint, so it has to be a
         // valid index into levels.
-        Transform parent = levels[currentLevel].transform.FindChild("StartPoint");
+        Transform startPoint = levels[currentLevel].transform.FindChild("StartPoint");
         // Marks the start of the flight time; LateUpdate measures from this value.
         gamePlayTime = Time.time;
 
         // Instantiate player at starting point and with same rotation
-        player = Instantiate(planesPrefabs[playerSelectedFighter], parent.position, parent.rotation);
+        player = Instantiate(planesPrefabs[playerSelectedFighter], startPoint.position, startPoint.rotation);
 
         mainCamera.GetComponent<FlightView>().Target = player;
 
@@ -295,8 +295,8 @@ public class GamePlayManager : MonoBehaviour
         int minutes = (int)newTime / 60;
         int seconds = (int)newTime - (minutes * 60);
 
-        float temp = newTime - ((int)newTime);
-        timeTaken.text = "Time: \t" + minutes.ToString() + ":" + seconds.ToString() + ":" + (temp * 100).ToString("00");
+        float fraction = newTime - ((int)newTime);
+        timeTaken.text = "Time: \t" + minutes.ToString() + ":" + seconds.ToString() + ":" + (fraction * 100).ToString("00");
         gameOverCheckpointCount.text = "Checkpoints " + checkpointsCount.ToString() + "/9";
 
         // More than 6 counted checkpoints, so at least 7 passed, are needed for the level reward.

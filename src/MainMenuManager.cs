@@ -78,14 +78,14 @@ public class MainMenuManager : MonoBehaviour
 	public void showAdMenu(){
 		// This counter persists across restarts. Calls 0, 3, 6 and so on show an interstitial, and
 		// the two calls in between only count.
-		int InitAdToggle = PlayerPrefs.GetInt("initAdcounter",0);
-		if(InitAdToggle % 3 == 0){
+		int initAdCounter = PlayerPrefs.GetInt("initAdcounter",0);
+		if(initAdCounter % 3 == 0){
 			_ads.showAdInit();
-			InitAdToggle++;
-			PlayerPrefs.SetInt("initAdcounter",InitAdToggle);
+			initAdCounter++;
+			PlayerPrefs.SetInt("initAdcounter",initAdCounter);
 		}else {
-			InitAdToggle++;
-			PlayerPrefs.SetInt("initAdcounter",InitAdToggle);
+			initAdCounter++;
+			PlayerPrefs.SetInt("initAdcounter",initAdCounter);
 		}
 	}
 	private void HandleShowResult(ShowResult result)
@@ -155,16 +155,16 @@ public class MainMenuManager : MonoBehaviour
 
 		// Paints 2 and 3 of each plane carry a price tag. For n=2 the tag indices are A 0, B 2, C
 		// 4, and for n=3 they are 1, 3, 5. These match the indices buyColorSelect hides.
-		for(int PlaneNumCount=2;PlaneNumCount<4;PlaneNumCount++)
+		for(int paintNumber=2;paintNumber<4;paintNumber++)
 		{
-			if(PlayerPrefs.GetInt("PaintLockStatusA"+PlaneNumCount.ToString(),0)==1){
-				paintPriceTags[PlaneNumCount-2].transform.GetChild(0).gameObject.SetActive(false);
+			if(PlayerPrefs.GetInt("PaintLockStatusA"+paintNumber.ToString(),0)==1){
+				paintPriceTags[paintNumber-2].transform.GetChild(0).gameObject.SetActive(false);
 			}
-			if (PlayerPrefs.GetInt ("PaintLockStatusB" + PlaneNumCount.ToString (), 0) == 1) {
-				paintPriceTags [PlaneNumCount].transform.GetChild (0).gameObject.SetActive (false);
+			if (PlayerPrefs.GetInt ("PaintLockStatusB" + paintNumber.ToString (), 0) == 1) {
+				paintPriceTags [paintNumber].transform.GetChild (0).gameObject.SetActive (false);
 			}
-			if (PlayerPrefs.GetInt ("PaintLockStatusC" + PlaneNumCount.ToString (), 0) == 1) {
-				paintPriceTags [PlaneNumCount+2].transform.GetChild (0).gameObject.SetActive (false);
+			if (PlayerPrefs.GetInt ("PaintLockStatusC" + paintNumber.ToString (), 0) == 1) {
+				paintPriceTags [paintNumber+2].transform.GetChild (0).gameObject.SetActive (false);
 			}
 		}
 
@@ -262,9 +262,9 @@ public class MainMenuManager : MonoBehaviour
 				print ("currentPlane on back: " + currentPlane.ToString());
 				if( PlayerPrefs.GetInt("PlanePurchaseStatus1",0)==1)
 				{
-					for(int PlaneNumCount=0; PlaneNumCount <planesMainMenu.Length; PlaneNumCount++)
+					for(int planeCount=0; planeCount <planesMainMenu.Length; planeCount++)
 					{
-						planesMainMenu[PlaneNumCount].SetActive(false);
+						planesMainMenu[planeCount].SetActive(false);
 					}
 					planesMainMenu[1].SetActive(true);
 					currentPlane=1;
@@ -272,9 +272,9 @@ public class MainMenuManager : MonoBehaviour
 					setPlayerPlaneName (currentPlane);
 				}else{
 					print(currentPlane);
- 					for(int PlaneNumCount=0; PlaneNumCount <planesMainMenu.Length; PlaneNumCount++)
+ 					for(int planeCount=0; planeCount <planesMainMenu.Length; planeCount++)
 					{
-						planesMainMenu[PlaneNumCount].SetActive(false);
+						planesMainMenu[planeCount].SetActive(false);
 					}
 					 planesMainMenu[0].SetActive(true);
 					currentPlane=0;
@@ -284,9 +284,9 @@ public class MainMenuManager : MonoBehaviour
 			}else if(currentPlane == 1)
 			{
 				print(currentPlane);
-				for(int PlaneNumCount=0; PlaneNumCount <planesMainMenu.Length; PlaneNumCount++)
+				for(int planeCount=0; planeCount <planesMainMenu.Length; planeCount++)
 				{
-					planesMainMenu[PlaneNumCount].SetActive(false);
+					planesMainMenu[planeCount].SetActive(false);
 				}
 				 planesMainMenu[0].SetActive(true);
 				currentPlane=0;
